@@ -14,20 +14,20 @@ public class PurchaseButton : MonoBehaviour
 	public virtual void  OnMouseDown (){
 		this.InfoText1.SetActive ( true  ) ; 
 		this.InfoText2.SetActive ( true  ) ; 
-		// lck holds the upgrade level. Going from 0 to 1 costs 150 coins and from 1 to 2 costs
+		// lockLevel holds the upgrade level. Going from 0 to 1 costs 150 coins and from 1 to 2 costs
 		// 300. At level 2 a click only shows the info texts.
-		if ( Total.lck == 0  )
+		if ( Total.lockLevel == 0  )
 		{
-			Total.lck = 1 ; 
-			Total.cn -= 150 ; 
+			Total.lockLevel = 1 ; 
+			Total.coinCount -= 150 ; 
 			this.PurchasePanel.SetActive ( false  ) ; 
 		}
 		else
 		{
-			if ( Total.lck == 1  )
+			if ( Total.lockLevel == 1  )
 			{
-				Total.lck = 2 ; 
-				Total.cn -= 300 ; 
+				Total.lockLevel = 2 ; 
+				Total.coinCount -= 300 ; 
 				this.PurchasePanel.SetActive ( false  ) ; 
 			}
 		}
