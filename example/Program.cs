@@ -18,7 +18,6 @@ public static class Program {
 		Application.quit = false;
 		Application.LoadLevel (0);
 		MonoBehaviour.Frame ();
-		MonoBehaviour.Frame ();
 	}
 
 	public static void Do (string line) {

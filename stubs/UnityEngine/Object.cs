@@ -123,10 +123,12 @@ namespace UnityEngine {
 		internal static void StopInactive () { routines.RemoveAll (r => !r.owner.gameObject.activeInHierarchy); }
 
 		/// <summary>
-		/// Runs one frame of 1/60 s: Start, the host's messages (input and contacts), Update, due
-		/// coroutines, LateUpdate, due Destroy calls, then a level load asked for during the frame.
+		/// Runs one frame of 1/60 s: a level load that the host asked for, Start, the host's messages
+		/// (input and contacts), Update, due coroutines, LateUpdate, due Destroy calls, then a level
+		/// load asked for during the frame.
 		/// </summary>
 		public static void Frame (Action messages = null) {
+			LoadAsked ();
 			now = ++frame / 60.0;
 			var all = GameObject.scene.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 			foreach (var b in all.Where (b => !b.started && b.gameObject.activeInHierarchy)) {
@@ -143,12 +145,16 @@ namespace UnityEngine {
 				b.Call ("LateUpdate");
 			DestroyDue (false);
 			Input.Release ();
-			if (Application.pending >= 0) {
-				DestroyDue (true);
-				GameObject.scene.Clear ();
-				routines.Clear ();
-				Application.Load ();
-			}
+			LoadAsked ();
+		}
+
+		static void LoadAsked () {
+			if (Application.pending < 0)
+				return;
+			DestroyDue (true);
+			GameObject.scene.Clear ();
+			routines.Clear ();
+			Application.Load ();
 		}
 	}
 
