@@ -37,8 +37,7 @@ public static class Program {
 		case "hover" when w.Length == 2 && o:
 			MonoBehaviour.Frame (() => o.SendMessage ("OnMouseEnter"));
 			return;
-		case "hit" when w.Length == 3 && o && GameObject.Find (w[2]):
-			var other = GameObject.Find (w[2]);
+		case "hit" when w.Length == 3 && o && GameObject.Find (w[2]) is GameObject other:
 			MonoBehaviour.Frame (() => {
 				Touch (o, other);
 				Touch (other, o);

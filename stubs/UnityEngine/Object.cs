@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public class Object {
-		static List<(GameObject obj, double due)> destroys = new List<(GameObject, double)> ();
+		internal static List<(GameObject obj, double due)> destroys = new List<(GameObject, double)> ();
 
 		public static implicit operator bool (Object o) { return o != null; }
 
@@ -28,8 +28,8 @@ namespace UnityEngine {
 
 		public static void Destroy (Object obj, float t) { destroys.Add (((GameObject)obj, MonoBehaviour.now + t)); }
 
-		internal static void DestroyDue (bool all) {
-			foreach (var d in destroys.Where (d => all || d.due <= MonoBehaviour.now + 1e-9).ToList ()) {
+		internal static void DestroyDue () {
+			foreach (var d in destroys.Where (d => d.due <= MonoBehaviour.now + 1e-9).ToList ()) {
 				destroys.Remove (d);
 				GameObject.scene.Remove (d.obj);
 			}
@@ -143,7 +143,7 @@ namespace UnityEngine {
 					r.owner.StartCoroutine (r.routine);
 			foreach (var b in all.Where (b => b.started))
 				b.Call ("LateUpdate");
-			DestroyDue (false);
+			DestroyDue ();
 			Input.Release ();
 			LoadAsked ();
 		}
@@ -151,7 +151,7 @@ namespace UnityEngine {
 		static void LoadAsked () {
 			if (Application.pending < 0)
 				return;
-			DestroyDue (true);
+			destroys.Clear ();
 			GameObject.scene.Clear ();
 			routines.Clear ();
 			Application.Load ();
