@@ -15,6 +15,10 @@ public class EndSequenceController : MonoBehaviour {
 	/// 1 pins x to targetX after an "Abst1" hit.
 	/// </summary>
 	public int begin;
+	/// <summary>
+	/// 1 once the end sequence has started, so it plays only once.
+	/// </summary>
+	public int ending;
 	public AudioSource playSource;
 	public AudioSource hitSource;
 	public AudioSource endSource;
@@ -77,8 +81,9 @@ public class EndSequenceController : MonoBehaviour {
 	}
 	
 	public IEnumerator PlayEndSequence(){
-		// Runs only while unpaused, so calls made after the pause is set do nothing.
-		if(Quit.Pause == 0){
+		// Runs once and only while unpaused, so later calls and calls made after the pause is set do nothing.
+		if(Quit.Pause == 0 && ending == 0){
+			ending = 1;
 			playSource.Play();
 			PlayerController.anim1 = 4;
 			yield return new WaitForSeconds(0.5f);

@@ -29,8 +29,10 @@ public class Health : MonoBehaviour {
 			PlayerController.anim1 = 4;
 			StartCoroutine(QuitAfterDelay());
 		}
-		// Drains 0.0005 per frame, so a full bar empties in about 2000 frames.
-		healthLevel -= 0.0005f;
+		// Drains 0.0005 per frame while unpaused, so a full bar empties in about 2000 frames and then stays at 0.
+		if(Quit.Pause == 0 && healthLevel > 0){
+			healthLevel -= 0.0005f;
+		}
 		Vector3 scale = slider.transform.localScale;
 		scale.x = healthLevel;
 		slider.transform.localScale = scale;

@@ -63,7 +63,7 @@ public class PlayerController : MonoBehaviour
 				StartCoroutine(this.PlayActionSequence()) ; 
 				this.Speed = 0.075f ; 
 			}
-			if (Input.GetKeyDown("2") || PlayerController.anim1 == (4))
+			if (Input.GetKeyDown("3") || PlayerController.anim1 == (4))
 			{
 				PlayerController.ActionState = 4 ; 
 				StartCoroutine(this.PlayActionSequence()) ; 

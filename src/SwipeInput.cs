@@ -54,7 +54,7 @@ public class SwipeInput : MonoBehaviour {
 				
 				
 			}
-			if(Input.mousePosition.y > v.y){
+			else if(Input.mousePosition.y > v.y){
 				print("jump");
 				
 				PlayerController.anim1 = 1;
@@ -63,7 +63,7 @@ public class SwipeInput : MonoBehaviour {
 				button = 0;
 			}
 			// No vertical movement releases the lock without any action.
-			if(Input.mousePosition.y == v.y){
+			else if(Input.mousePosition.y == v.y){
 				button = 0;
 			}
 		}

@@ -56,13 +56,16 @@ public class JobTests {
 		Assert.Equal ((0.5f, 0.01f), (capsule.height, capsule.radius));
 		Assert.Contains ("anim=Run1", Line (Do ("wait 4.1", "show"), "Player"));
 		Assert.Equal ((0.85f, 0.3f), (capsule.height, capsule.radius));
-		Assert.Contains ("anim=Attak1", Line (Do ("key 2", "show"), "Player"));
+		var attack = Line (Do ("key 2", "show"), "Player");
+		Assert.Contains ("anim=Attak1", attack);
+		Assert.NotEqual (attack, Line (Do ("wait 1", "show"), "Player"));
 	}
 
 	[Fact]
 	public void Swipe () {
 		Assert.Contains ("anim=Jump1", Line (Run ("tap Level1", "swipe SwipeArea up", "swipe SwipeArea down", "wait 1.9", "show"), "Player"));
 		Assert.Contains ("anim=Slide1", Line (Do ("wait 0.2", "swipe SwipeArea down", "show"), "Player"));
+		Assert.Contains ("anim=Run1", Line (Do ("swipe SwipeArea up", "wait 4.1", "show"), "Player"));
 	}
 
 	[Fact]
