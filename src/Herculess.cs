@@ -20,16 +20,14 @@ public class Herculess : MonoBehaviour {
 	public void OnTriggerEnter(Collider coll){
 		// Turn markers set an absolute yaw: "Hercules" gives 90 and "Hercules1" gives -90.
 		if(coll.gameObject.tag == "Hercules"){
-			int i = 90;
-			Vector3 pos = this.transform.localEulerAngles;
-			pos.y = i;
-			this.transform.localEulerAngles = pos;
+			Vector3 angles = this.transform.localEulerAngles;
+			angles.y = 90;
+			this.transform.localEulerAngles = angles;
 		}
 		if(coll.gameObject.tag == "Hercules1"){
-			int i1 = -90;
-			Vector3 pos1 = this.transform.localEulerAngles;
-			pos1.y = i1;
-			this.transform.localEulerAngles = pos1;
+			Vector3 angles = this.transform.localEulerAngles;
+			angles.y = -90;
+			this.transform.localEulerAngles = angles;
 		}
 	}
 }

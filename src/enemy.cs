@@ -15,7 +15,7 @@ public class enemy : MonoBehaviour {
 	public void Update () {
 		// Attacks when less than 3 units ahead of the player in x, and also after being passed,
 		// since the difference goes negative.
-		if(this.transform.position.x - (playerObject.transform.position.x) < 3){
+		if(this.transform.position.x - playerObject.transform.position.x < 3){
 			enemyAnimation.Play("enemy");
 		}else{
 			enemyAnimation.Play("idle");

@@ -15,22 +15,20 @@ public class localrotation : MonoBehaviour {
 	public void Update () {
 		print(this.transform.localRotation.y);
 		if(rot == 1){
-			i = 90;
 			// The loop runs within one frame, so only its last value shows: yaw 1.
 			for(i = 90;i > 0; i --){
-				Vector3 pos1 =(transform).localEulerAngles;
-				pos1.y = i;
-				(transform).localEulerAngles = pos1;
+				Vector3 angles = transform.localEulerAngles;
+				angles.y = i;
+				transform.localEulerAngles = angles;
 			}
 		}
 		
 		if(rot == 0){
-			i = 0;
 			// Likewise, this loop ends at yaw -89 every frame.
 			for(i = 0;i < 90; i++){
-				Vector3 pos =(transform).localEulerAngles;
-				pos.y = -i;
-				(transform).localEulerAngles = pos;
+				Vector3 angles = transform.localEulerAngles;
+				angles.y = -i;
+				transform.localEulerAngles = angles;
 			}
 		}
 
