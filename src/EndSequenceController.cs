@@ -43,7 +43,7 @@ public class EndSequenceController : MonoBehaviour {
 		}
 		else{
 			// Falling below the limit clamps y and switches to the end screen.
-			PlayerController.anim1 = 4;
+			PlayerController.requestedAction = 4;
 			Vector3 posY = transform.position;
 			posY.y = -3;
 			transform.position = posY;
@@ -85,7 +85,7 @@ public class EndSequenceController : MonoBehaviour {
 		if(Quit.Pause == 0 && ending == 0){
 			ending = 1;
 			playSource.Play();
-			PlayerController.anim1 = 4;
+			PlayerController.requestedAction = 4;
 			yield return new WaitForSeconds(0.5f);
 			endSource.Play();
 			// Pausing here freezes every Pause-gated script.
@@ -130,8 +130,9 @@ public class EndSequenceController : MonoBehaviour {
 		if(coll.gameObject.tag == "GameOver"){
 			playSource.Play();
 			
-			// Reaching the goal sets anim1 to 1 and shows congrats along with the end canvas.
-			PlayerController.anim1 = 1;
+			// Reaching the goal sets requestedAction to 1 and shows congrats along with the end
+			// canvas.
+			PlayerController.requestedAction = 1;
 
 			gameCanvas.SetActive(false);
 			endCanvas.SetActive(true);

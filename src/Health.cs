@@ -26,7 +26,7 @@ public class Health : MonoBehaviour {
 		}
 		else{
 			healthLevel = 0;
-			PlayerController.anim1 = 4;
+			PlayerController.requestedAction = 4;
 			StartCoroutine(QuitAfterDelay());
 		}
 		// Drains 0.0005 per frame while unpaused, so a full bar empties in about 2000 frames and then stays at 0.

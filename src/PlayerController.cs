@@ -12,7 +12,7 @@ public class PlayerController : MonoBehaviour
 	static public int ActionState ;
 	public float Speed ;
 	[NonSerialized]
-	static public int anim1 ;
+	static public int requestedAction ;
 	public GameObject coll ;
 	public int controle ;
 	
@@ -20,7 +20,7 @@ public class PlayerController : MonoBehaviour
 	{
 		this.controle = 0 ; 
 		PlayerController.ActionState = 0 ; 
-		PlayerController.anim1 = 0 ; 
+		PlayerController.requestedAction = 0 ; 
 		this.PlayerBody = this.GetComponent<Rigidbody>() ; 
 		this.PlayerAnimation = this.GetComponent<Animation>() ; 
 		this.Speed = 0.1f ; 
@@ -43,27 +43,27 @@ public class PlayerController : MonoBehaviour
 				this.PlayerAnimation["Run1"].speed = 1 ; 
 				PlayerController.ActionState = -1 ; 
 			}
-			// Other scripts can request an action through anim1. The sequence clears it when it
-			// starts.
-			if (Input.GetKeyDown("space") || PlayerController.anim1 == 1)
+			// Other scripts can request an action through requestedAction. The sequence clears it
+			// when it starts.
+			if (Input.GetKeyDown("space") || PlayerController.requestedAction == 1)
 			{
 				PlayerController.ActionState = 1 ; 
 				StartCoroutine(this.PlayActionSequence()) ; 
 				this.Speed = 0.075f ; 
 			}
-			if (Input.GetKeyDown("1") || PlayerController.anim1 == 2)
+			if (Input.GetKeyDown("1") || PlayerController.requestedAction == 2)
 			{
 				PlayerController.ActionState = 2 ; 
 				StartCoroutine(this.PlayActionSequence()) ; 
 				this.Speed = 0.075f ; 
 			}
-			if (Input.GetKeyDown("2") || PlayerController.anim1 == 3)
+			if (Input.GetKeyDown("2") || PlayerController.requestedAction == 3)
 			{
 				PlayerController.ActionState = 3 ; 
 				StartCoroutine(this.PlayActionSequence()) ; 
 				this.Speed = 0.075f ; 
 			}
-			if (Input.GetKeyDown("3") || PlayerController.anim1 == 4)
+			if (Input.GetKeyDown("3") || PlayerController.requestedAction == 4)
 			{
 				PlayerController.ActionState = 4 ; 
 				StartCoroutine(this.PlayActionSequence()) ; 
@@ -81,7 +81,7 @@ public class PlayerController : MonoBehaviour
 		if (PlayerController.ActionState == 1 && this.controle == 0)
 		{
 			this.controle = 1 ; 
-			PlayerController.anim1 = 0 ; 
+			PlayerController.requestedAction = 0 ; 
 			this.PlayerBody.useGravity = false ; 
 			this.PlayerAnimation.Play("Jump1") ; 
 			this.PlayerAnimation["Jump1"].speed = 0.5f ; 
@@ -94,7 +94,7 @@ public class PlayerController : MonoBehaviour
 		if (PlayerController.ActionState == 2 && this.controle == 0)
 		{
 			this.controle = 1 ; 
-			PlayerController.anim1 = 0 ; 
+			PlayerController.requestedAction = 0 ; 
 			// Shrinking the capsule lets the character pass under obstacles while sliding.
 			this.coll.GetComponent<CapsuleCollider>().height = 0.5f ; 
 			this.coll.GetComponent<CapsuleCollider>().radius = 0.01f ; 
@@ -111,7 +111,7 @@ public class PlayerController : MonoBehaviour
 		if (PlayerController.ActionState == 3 && this.controle == 0)
 		{
 			this.controle = 1 ; 
-			PlayerController.anim1 = 0 ; 
+			PlayerController.requestedAction = 0 ; 
 			this.PlayerAnimation.Play("Attak1") ; 
 			this.PlayerAnimation["Attak1"].speed = 0.25f ; 
 			yield return new WaitForSeconds(this.PlayerAnimation["Attak1"].clip.length * 4) ; 
@@ -124,7 +124,7 @@ public class PlayerController : MonoBehaviour
 		if (PlayerController.ActionState == 4 && this.controle == 0)
 		{
 			this.controle = 1 ; 
-			PlayerController.anim1 = 0 ; 
+			PlayerController.requestedAction = 0 ; 
 			this.PlayerBody.useGravity = false ; 
 			this.coll.GetComponent<CapsuleCollider>().enabled = false ; 
 			this.PlayerAnimation.Play("Over1") ; 

@@ -13,7 +13,7 @@ public class Right : MonoBehaviour {
 	// Use this for initialization
 	public void Start () {
 		// Lock shared with SwipeInput: 0 is idle and 1 means an action is running.
-		SwipeInput.button = 0;
+		SwipeInput.inputLock = 0;
 		attackAnimation = playerObject.GetComponent<Animation>();
 		
 	}
@@ -32,13 +32,13 @@ public class Right : MonoBehaviour {
 	public IEnumerator OnMouseDown() {
 		
 		if(Quit.Pause == 0){
-		    if(SwipeInput.button == 0){
-		    	PlayerController.anim1 = 3;
-		    	SwipeInput.button = 1 ;
+		    if(SwipeInput.inputLock == 0){
+		    	PlayerController.requestedAction = 3;
+		    	SwipeInput.inputLock = 1 ;
 		    	// The lock is held for twice the "Attak1" clip length before input frees and the
 		    	// bullet spawns.
 		    	yield return new WaitForSeconds(attackAnimation["Attak1"].clip.length*2);	
-		    	SwipeInput.button = 0;
+		    	SwipeInput.inputLock = 0;
 		    	clone = (GameObject)Instantiate(Bullet, gunMuzzle.transform.position + new Vector3(0.25f,0.1f,0), Bullet.transform.rotation);
 
 		    	// The bullet is removed after one second if nothing disabled it first.

@@ -15,7 +15,7 @@ public class Smoothfallow : MonoBehaviour {
 	/// <summary>
 	/// Latches to 1 once the camera reaches the target's z, and is never reset.
 	/// </summary>
-	private int fallow;
+	private int following;
 
 	// Place the script in the Camera-Control group in the component menu
 	
@@ -32,9 +32,9 @@ public class Smoothfallow : MonoBehaviour {
 			this.transform.LookAt(target);
 		}
 		else{
-			fallow = 1;
+			following = 1;
 		}
-		if(fallow == 1){
+		if(following == 1){
 			// Early out if we don't have a target
 			if (!target)
 				return;

@@ -4,11 +4,11 @@ using System.Collections;
 [System.Serializable]
 public class SwipeInput : MonoBehaviour {
 	
-	private Vector3 v;
+	private Vector3 pressPosition;
 	/// <summary>
 	/// Shared with Right: 1 blocks new swipes and attacks until it is released.
 	/// </summary>
-	public static int button;
+	public static int inputLock;
 	public  GameObject playerObject;
 	
 	public  Animation slideJumpAnimation;
@@ -28,12 +28,12 @@ public class SwipeInput : MonoBehaviour {
 	
 	
 	public void OnMouseDown() {
-		if(button == 0){
+		if(inputLock == 0){
 			if(Input.GetMouseButtonDown(0)){
-				button = 1;
+				inputLock = 1;
 				swipeActive = 1;
 				// Press position. The release compares only its y.
-				v = Input.mousePosition;
+				pressPosition = Input.mousePosition;
 			}
 		}
 	}
@@ -42,29 +42,29 @@ public class SwipeInput : MonoBehaviour {
 	public IEnumerator OnMouseUp() {
 		
 		// swipeActive allows only one release to act per press.
-		if(Input.GetMouseButtonUp(0) && button == 1 && swipeActive == 1)
+		if(Input.GetMouseButtonUp(0) && inputLock == 1 && swipeActive == 1)
 		{
 			swipeActive = 0;
 			// A downward release slides, and the lock stays on for twice the "Slide1" clip length.
-			if(Input.mousePosition.y < v.y){
+			if(Input.mousePosition.y < pressPosition.y){
 				print("slide");
-				PlayerController.anim1 = 2;
+				PlayerController.requestedAction = 2;
 				yield return new WaitForSeconds(slideJumpAnimation["Slide1"].clip.length*2);	
-				button = 0;
+				inputLock = 0;
 				
 				
 			}
-			else if(Input.mousePosition.y > v.y){
+			else if(Input.mousePosition.y > pressPosition.y){
 				print("jump");
 				
-				PlayerController.anim1 = 1;
+				PlayerController.requestedAction = 1;
 				// A jump keeps the lock on for 1.75 times the "Jump1" clip length.
 				yield return new WaitForSeconds(slideJumpAnimation["Jump1"].clip.length*1.75f);	
-				button = 0;
+				inputLock = 0;
 			}
 			// No vertical movement releases the lock without any action.
-			else if(Input.mousePosition.y == v.y){
-				button = 0;
+			else if(Input.mousePosition.y == pressPosition.y){
+				inputLock = 0;
 			}
 		}
 	}
