@@ -20,7 +20,6 @@ public class Slope : MonoBehaviour {
 			// Touching a slope resets the player's ActionState to 0.
 			PlayerController.ActionState = 0;
 			print("Slope");
-			PlayerController.ActionState = 0;
 		}
 	}
 

@@ -1,12 +1,10 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 [Serializable]
 public class mins1 : MonoBehaviour
 {
-	public mins1 () {}
 	public virtual void  Start (){}
 	public virtual void  Update () {
 		StartCoroutine(this.WaitThenDeactivate()); 
