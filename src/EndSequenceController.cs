@@ -81,7 +81,8 @@ public class EndSequenceController : MonoBehaviour {
 	}
 	
 	public IEnumerator PlayEndSequence(){
-		// Runs once and only while unpaused, so later calls and calls made after the pause is set do nothing.
+		// Runs once and only while unpaused, so later calls and calls made after the pause is set
+		// do nothing.
 		if(Quit.Pause == 0 && ending == 0){
 			ending = 1;
 			playSource.Play();

@@ -29,7 +29,8 @@ public class Health : MonoBehaviour {
 			PlayerController.requestedAction = 4;
 			StartCoroutine(QuitAfterDelay());
 		}
-		// Drains 0.0005 per frame while unpaused, so a full bar empties in about 2000 frames and then stays at 0.
+		// Drains 0.0005 per frame while unpaused, so a full bar empties in about 2000 frames and
+		// then stays at 0.
 		if(Quit.Pause == 0 && healthLevel > 0){
 			healthLevel -= 0.0005f;
 		}
